@@ -4,6 +4,7 @@ public class UMJDemo_Weapon : MonoBehaviour
 {
 	public GameObject MyBullet;
 	public Transform Muzzle;
+	public float hitDamage;
 	float ReadyTime;
 	void Update()
 	{

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ArrowGuiding : MonoBehaviour
+{
+	public static GameObject[] cam;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ComponentScaleData : MonoBehaviour
+{
+	public float scaleAddition;
+	public float scaleAdditionTime;
+}

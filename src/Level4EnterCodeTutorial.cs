@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Level4EnterCodeTutorial : MonoBehaviour
+{
+	public static int steps;
+}
