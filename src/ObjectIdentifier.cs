@@ -221,19 +221,36 @@ public class ObjectIdentifier : MonoBehaviour
 		
 	}
 
+	/// <summary>
+	/// Starts the generator once, when every switch of the panel stands at its ideal state.
+	/// </summary>
 	protected void shouldStartGenerator()
 	{
-		
+		if (firstClick)
+			return;
+		foreach (Switch panelSwitch in switches) {
+			if (panelSwitch.switchCurrentState != panelSwitch.switchIdealState)
+				return;
+		}
+		foreach (Switch panelSwitch in switches)
+			panelSwitch.firstClick = true;
+		startGenerator ();
 	}
 
 	IEnumerator rotateExaustFan(GameObject fan,float Speed)
 	{
-		yield return null;
+		while (true) {
+			fan.transform.Rotate (Vector3.forward * (Speed * Time.deltaTime));
+			yield return null;
+		}
 	}
 
 	void startGenerator()
 	{
-		
+		envGenerator.SetActive (true);
+		foreach (GameObject door in lockedDoors)
+			door.SetActive (true);
+		StartCoroutine (rotateExaustFan (fan, 360f));
 	}
 
 	/// <summary>

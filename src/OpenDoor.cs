@@ -26,5 +26,6 @@ public class OpenDoor : ObjectIdentifier {
 
 	void DefaultAction ()
 	{
+		StartCoroutine (unlockDoorDefault (gameObject));
 	}
 }

@@ -40,5 +40,6 @@ public class PC : ObjectIdentifier {
 
 	void DefaultAction ()
 	{
+		RoomNumber.SetActive (true);
 	}
 }

@@ -47,8 +47,7 @@ public class StickmanPoliceManArrest : MonoBehaviour {
 
     void PlayHoldSOund()
     {
-
-
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(holdSound);
     }
 
     // Update is called once per frame

@@ -21,4 +21,40 @@ public class ObjectActionTests : SceneTest
 		Assert.Empty (tray.items);
 		Assert.Empty (infoList.items);
 	}
+
+	[Fact]
+	public void SwitchesAtTheirIdealStatesStartTheGeneratorOnce ()
+	{
+		Level ();
+		GameObject generator = new GameObject ("Generator"), lockedDoor = new GameObject ("LockedDoor"), fan = new GameObject ("Fan");
+		generator.SetActive (false);
+		lockedDoor.SetActive (false);
+		Switch first = Action<Switch> (ObjectIdentifier.objectType.Switch, TrayItems.objectType.None);
+		Switch second = Action<Switch> (ObjectIdentifier.objectType.Switch, TrayItems.objectType.None);
+		foreach (Switch panelSwitch in new[] { first, second }) {
+			panelSwitch.switches = new[] { first, second };
+			panelSwitch.switchIdealState = 1;
+			panelSwitch.envGenerator = generator;
+			panelSwitch.lockedDoors = new[] { lockedDoor };
+			panelSwitch.fan = fan;
+		}
+		Engine.Step ();
+
+		first.performObjectAction ();
+		Engine.Step ();
+		AssertNear (new Vector3 (26.65f, 0, 270), first.transform.localEulerAngles);
+		Assert.False (generator.activeSelf);
+
+		second.performObjectAction ();
+		Assert.True (generator.activeSelf);
+		Assert.True (lockedDoor.activeSelf);
+
+		first.performObjectAction ();
+		AssertNear (new Vector3 (332.4f, 0, 270), first.transform.localEulerAngles);
+		first.performObjectAction ();
+		Engine.Step ();
+		float angle = fan.transform.eulerAngles.z;
+		Engine.Step ();
+		Assert.Equal (7.2f, fan.transform.eulerAngles.z - angle, 2);
+	}
 }
