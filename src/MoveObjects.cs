@@ -57,12 +57,12 @@ public class MoveObjects : MonoBehaviour
 			} else {
 				if (normalWork)
 					isBusy = true;
-				// Takes the next queued object, which can differ from obj; the type checks below
-				// use obj, while the movement uses hiddenObj.
+				// Takes the next queued object, which can differ from obj; the type checks and the
+				// movement below use it.
 				hiddenObj = gameobjectQueue [currentIndex];
 				currentIndex++;
 
-				objId = obj.GetComponent<ObjectIdentifier> ();
+				objId = hiddenObj.GetComponent<ObjectIdentifier> ();
 				if (objId != null) {
 					// A tape recorder is never flown in the normal flow; only its message is
 					// shown.
@@ -77,12 +77,12 @@ public class MoveObjects : MonoBehaviour
 
 
 					} else if (normalWork) {
-						MoveUp (obj);
+						MoveUp (hiddenObj);
 					} else {
 						DestroyObj ();
 					}
 				} else if (normalWork) {
-					MoveUp (obj);
+					MoveUp (hiddenObj);
 				} else {
 					DestroyObj ();
 				}
@@ -134,9 +134,11 @@ public class MoveObjects : MonoBehaviour
 
 	void DestroyObj ()
 	{
-		GameObject.FindGameObjectWithTag ("InfoList").GetComponent<InfoMessageList> ().RemoveItem (hiddenObj.GetComponent<ObjectIdentifier> ().type);
+		// An object without an ObjectIdentifier is only destroyed.
+		if (hiddenObj.GetComponent<ObjectIdentifier> () != null)
+			GameObject.FindGameObjectWithTag ("InfoList").GetComponent<InfoMessageList> ().RemoveItem (hiddenObj.GetComponent<ObjectIdentifier> ().type);
 
-		if (isNormalWorkFlow) {
+		if (isNormalWorkFlow && hiddenObj.GetComponent<ObjectIdentifier> () != null) {
 			if (hiddenObj.GetComponent<ObjectIdentifier> ().type == ObjectIdentifier.objectType.Batteries) {
 			}
 

@@ -99,9 +99,10 @@ public class StickmanPoliceManArrest : MonoBehaviour {
 
     void stopEnemy()
     {
-        // The arrest only counts once the agent is within 0.2 units and the chase has run for more
-        // than 5 frames, so a stale zero distance at the start does not count as a catch.
-        if (agent.remainingDistance <= 0.2f && waitInc > 5)
+        // The arrest only counts while the chase is on, once the agent is within 0.2 units and the
+        // chase has run for more than 5 frames, so a stale zero distance at the start does not
+        // count as a catch and the checks still queued after the arrest count nothing.
+        if (startFollow && agent.remainingDistance <= 0.2f && waitInc > 5)
         {
 
             Constants.superMoveEnemyCount = Constants.superMoveEnemyCount + 1;

@@ -24,7 +24,7 @@ public class LevelTests : SceneTest
 		Assert.False (patrol.enabled || ai.enabled);
 		Assert.Equal (new[] { police.holdSound }, police.gameObject.GetComponent<AudioSource> ().played);
 		Assert.False (police.startFollow);
-		Assert.True (Constants.superMoveEnemyCount > 0);
+		Assert.Equal (1, Constants.superMoveEnemyCount);
 		Assert.Equal (0f, police.gameObject.GetComponent<Animator> ().GetFloat ("Translate"));
 	}
 

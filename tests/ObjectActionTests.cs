@@ -96,6 +96,14 @@ public class ObjectActionTests : SceneTest
 		Assert.False (key);
 		Assert.Empty (infoList.items);
 		Assert.Equal (2, tray.items.Count);
+
+		GameObject plain = new GameObject ("Plain");
+		plain.AddComponent<ComponentScaleData> ();
+		mover.Move (plain);
+		mover.Move (Pickup (Type.Knife));
+		Engine.Run (2.3f);
+		Assert.False (plain);
+		Assert.Equal (new[] { Item.Crowbar, Item.Towel, Item.Knife }, tray.items);
 	}
 
 	[Fact]
