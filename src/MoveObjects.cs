@@ -135,10 +135,10 @@ public class MoveObjects : MonoBehaviour
 	void DestroyObj ()
 	{
 		// An object without an ObjectIdentifier is only destroyed.
-		if (hiddenObj.GetComponent<ObjectIdentifier> () != null)
+		if (objId != null)
 			GameObject.FindGameObjectWithTag ("InfoList").GetComponent<InfoMessageList> ().RemoveItem (hiddenObj.GetComponent<ObjectIdentifier> ().type);
 
-		if (isNormalWorkFlow && hiddenObj.GetComponent<ObjectIdentifier> () != null) {
+		if (isNormalWorkFlow && objId != null) {
 			if (hiddenObj.GetComponent<ObjectIdentifier> ().type == ObjectIdentifier.objectType.Batteries) {
 			}
 
