@@ -15,7 +15,7 @@ public class UMJDemo_Weapon : MonoBehaviour
 		ReadyTime += Time.deltaTime;
 		if (ReadyTime > 0.15f)
 		{
-			GameObject Bullet = (GameObject)Object.Instantiate(MyBullet, Muzzle.position, Muzzle.rotation);
+			GameObject Bullet = Object.Instantiate(MyBullet, Muzzle.position, Muzzle.rotation);
 			// The prefab needs a Rigidbody; it moves at 100 units per second.
 			Bullet.GetComponent<Rigidbody>().velocity = Muzzle.transform.TransformDirection(Vector3.forward * 100);
 			ReadyTime = 0;
