@@ -63,8 +63,7 @@ public class StickmanPoliceManArrest : MonoBehaviour {
                 // soundDelay clears it after 2 seconds, and onceplayed limits each officer to one
                 // attempt.
                 Constants.enemySound = true;
-                float time1 = Random.Range(0.3f, 1.2f);
-                Invoke("PlayHoldSOund", time1);
+                Invoke("PlayHoldSOund", Random.Range(0.3f, 1.2f));
 
                 Invoke("soundDelay", 2f);
 

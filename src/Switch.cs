@@ -31,7 +31,6 @@ public class Switch : ObjectIdentifier
                 localEularAngless = new Vector3(-27.60001f, 1.830471e-05f, -89.99866f);
             }
 
-            float y = this.gameObject.transform.eulerAngles.y;
             this.gameObject.transform.localEulerAngles = localEularAngless;
 
             // This runs after both the state and the rotation are updated, so the check sees the
