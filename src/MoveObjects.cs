@@ -70,7 +70,6 @@ public class MoveObjects : MonoBehaviour
 						if (normalWork) {
 							isBusy = false;
 							ShowMessage (objId.Message);
-							isBusy = false;
 						} else {
 							DestroyObj ();
 						}

@@ -93,12 +93,10 @@ public class Switch : ObjectIdentifier
         if (switchIdealState == 1)
         {
             switchCurrentState = 1;
-            switchCurrentState = 1;
             localEularAngless = new Vector3(26.65f, 2.197091e-05f, -89.99908f);
         }
         else
         {
-            switchCurrentState = 0;
             switchCurrentState = 0;
             localEularAngless = new Vector3(-27.60001f, 1.830471e-05f, -89.99866f);
 
