@@ -135,17 +135,17 @@ public class MoveObjects : MonoBehaviour
 	{
 		// An object without an ObjectIdentifier is only destroyed.
 		if (objId != null)
-			GameObject.FindGameObjectWithTag ("InfoList").GetComponent<InfoMessageList> ().RemoveItem (hiddenObj.GetComponent<ObjectIdentifier> ().type);
+			GameObject.FindGameObjectWithTag ("InfoList").GetComponent<InfoMessageList> ().RemoveItem (objId.type);
 
 		if (isNormalWorkFlow && objId != null) {
-			if (hiddenObj.GetComponent<ObjectIdentifier> ().type == ObjectIdentifier.objectType.Batteries) {
+			if (objId.type == ObjectIdentifier.objectType.Batteries) {
 			}
 
-			if (hiddenObj.GetComponent<ObjectIdentifier> ().type == ObjectIdentifier.objectType.Cassette) {
+			if (objId.type == ObjectIdentifier.objectType.Cassette) {
 			}
 
 			// A towel stand is shown as a plain Towel in the tray; other types show themselves.
-			if (hiddenObj.GetComponent<ObjectIdentifier> ().type == ObjectIdentifier.objectType.TowelStand) {
+			if (objId.type == ObjectIdentifier.objectType.TowelStand) {
 				HiddenObjectManager.instance.ShowInUIResumeGame (TrayItems.objectType.Towel);
 			} else {
 				HiddenObjectManager.instance.ShowInUI (hiddenObj);
